@@ -1,0 +1,21 @@
+using ProtoBuf;
+
+namespace TorlaNex.RocketBoy.Contracts
+{
+    [ProtoContract]
+    public enum DisplayedStats
+    {
+        [ProtoEnum]
+        Power,
+        [ProtoEnum]
+        Dexterity,
+        [ProtoEnum]
+        Luck,
+        [ProtoEnum]
+        Health,
+        [ProtoEnum]
+        Stamina,
+        [ProtoEnum]
+        Defense
+    }
+}

@@ -1,0 +1,43 @@
+using ProtoBuf;
+using System;
+
+namespace TorlaNex.RocketBoy.Contracts
+{
+    [Serializable]
+    [ProtoContract]
+    public class RewardBoost : PurchasableItem
+    {
+        [ProtoMember(1)]
+        public string name { get; set; }
+        [ProtoMember(2)]
+        public float xpMultiplier { get; set; }
+        [ProtoMember(3)]
+        public float softCurrencyMultiplier { get; set; }
+        [ProtoMember(4)]
+        public int durationInHours { get; set; }
+
+        public override string ToString()
+        {
+            return string.Format("{0}: {1}", id, name);
+        }
+
+        /// <summary>
+        /// Two boosts compare equal on their multipliers and duration alone, with name and id
+        /// ignored. For objects that are not RewardBoosts it falls back to base equality.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            var d = obj as RewardBoost;
+            return d != null ? d.xpMultiplier == this.xpMultiplier && d.softCurrencyMultiplier == this.softCurrencyMultiplier && d.durationInHours == this.durationInHours : base.Equals(obj);
+        }
+
+        /// <summary>
+        /// Uses the base hash, which does not follow the value equality in Equals, so boosts that
+        /// are equal can still hash differently.
+        /// </summary>
+        public override int GetHashCode()
+        {
+            return base.GetHashCode();
+        }
+    }
+}
