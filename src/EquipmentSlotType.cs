@@ -11,6 +11,8 @@ namespace TorlaNex.RocketBoy.Contracts
     public enum EquipmentSlotType
     {
         [ProtoEnum]
+        Invalid = 0,
+        [ProtoEnum]
         Weapon = 1,
         [ProtoEnum]
         Backpack = 2,

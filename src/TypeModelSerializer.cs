@@ -59,7 +59,7 @@ namespace TorlaNex.RocketBoy.Contracts
 
         /** <summary> Using a source object, makes a deep clone of the source object.</summary>
         */
-        public static T Copy<T>(Object source)
+        public static T Copy<T>(T source)
         {
             return (T)Serializer.DeepClone(source);
         }

@@ -1,0 +1,8 @@
+namespace TorlaNex.RocketBoy.Contracts
+{
+    public enum ShowPropertyOp
+    {
+        Equals,
+        NotEqual
+    }
+}
