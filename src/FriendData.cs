@@ -64,8 +64,8 @@ namespace TorlaNex.RocketBoy.Contracts
 		}
 
 		/// <summary>
-		/// Rejected, Blocked and Removed are true if any entry matches; Accepted only if all
-		/// entries match.
+		/// Rejected, Blocked, Removed and Requested are true if any entry matches; Accepted only if
+		/// all entries match.
 		/// </summary>
 		public bool GetFriendshipState(PlayerFriendStatus status)
 		{
@@ -93,11 +93,11 @@ namespace TorlaNex.RocketBoy.Contracts
 					}
 
 					return true;
-				// True when any entry is not Requested; with no entries it is false.
+				// True when any entry is Requested; with no entries it is false.
 				case PlayerFriendStatus.Requested:
 					foreach(KeyValuePair<string, FriendStatus> item in statuses)
 					{
-						if(item.Value.friendStatus != status)
+						if(item.Value.friendStatus == status)
 						{
 							return true;
 						}

@@ -193,8 +193,8 @@ namespace TorlaNex.RocketBoy.Contracts
 
 		/// <summary>
 		/// One unit is added per kvp.Value seconds. At a rate of 60 with the last regen 150 s ago,
-		/// this adds 2, then stamps utcNow, so the leftover 30 s is lost. The method returns true
-		/// if any currency grew.
+		/// this adds 2 and stamps the time those 2 were due, so the leftover 30 s carries over and
+		/// the next unit comes 30 s later. The method returns true if any currency grew.
 		/// </summary>
 		public bool RegenerationTick(GameDataGlobals globals, DateTime utcNow)
 		{
@@ -228,7 +228,8 @@ namespace TorlaNex.RocketBoy.Contracts
 						}
 						if (currentValueStart != currentValue)
 						{
-							lastCurrencyRegenTimes[kvp.Key] = utcNow;
+							// Reaching the limit counts from now, as the rule above does.
+							lastCurrencyRegenTimes[kvp.Key] = currentValue >= limit ? utcNow : start;
 							SetCurrency(kvp.Key, currentValue);
 						    OnCurrencyRegenerated(kvp.Key, currentValue - currentValueStart, currentValue);
 						}

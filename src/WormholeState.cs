@@ -26,15 +26,15 @@ namespace TorlaNex.RocketBoy.Contracts
 		public int modifierIndex { get; set; }
 
 		/// <summary>
-		/// Computed on read and not serialized. It is true only when currentTokens is above
-		/// requiredTokens, so 10 of 10 tokens does not count as completed.
+		/// Computed on read and not serialized. It is true once currentTokens reaches
+		/// requiredTokens, so 10 of 10 tokens counts as completed.
 		/// </summary>
 		[ProtoIgnore]
 		public bool completed
 		{
 			get
 			{
-				return currentTokens > requiredTokens;
+				return currentTokens >= requiredTokens;
 			}
 		}
 	}
