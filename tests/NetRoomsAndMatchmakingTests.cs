@@ -28,4 +28,33 @@ public class NetRoomsAndMatchmakingTests
         Assert.Equal(guid, playerBack.GetProperty<Guid>((PlayerProperty)2));
         Assert.Equal(9, playerBack.GetProperty<PurchaseCost>((PlayerProperty)3).amount);
     }
+
+    [Fact]
+    public void MissingPropertyGivesDefaultAndSettingAgainReplacesTheValue()
+    {
+        var room = new NetRoomDataModel().SetProperty((RoomProperty)0, 1).SetProperty((RoomProperty)0, 2);
+        var player = new NetRoomPlayerData().SetProperty((PlayerProperty)0, "a").SetProperty((PlayerProperty)0, "b");
+
+        Assert.Equal(2, room.GetProperty<int>((RoomProperty)0));
+        Assert.Equal(0, room.GetProperty<int>((RoomProperty)1));
+        Assert.Equal("b", player.GetProperty<string>((PlayerProperty)0));
+        Assert.Null(player.GetProperty<string>((PlayerProperty)1));
+    }
+
+    [Fact]
+    public void QueueGroupDropsEmptyMembersBeforeItIsWritten()
+    {
+        var group = new MatchmakingQueueGroup { id = Guid.NewGuid(), queuedMissions = { "m1", null } };
+        group.members.Add(new MatchmakingQueueGroupMember { playerId = "p1", ready = true });
+        group.members.Add(null);
+        group.members.Add(new MatchmakingQueueGroupMember { displayName = "no id" });
+
+        var back = TestData.RoundTrip(group);
+
+        Assert.Single(group.members);
+        Assert.True(back.ContainsUser("p1"));
+        Assert.False(back.ContainsUser("p2"));
+        Assert.Single(back.members);
+        Assert.Equal(new[] { "m1" }, back.queuedMissions);
+    }
 }

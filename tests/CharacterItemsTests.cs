@@ -1,0 +1,76 @@
+using TorlaNex.RocketBoy.Contracts;
+using Xunit;
+
+public class CharacterItemsTests
+{
+    static LootedItemStat Stat(UnitStatType stat, float add)
+    {
+        return new LootedItemStat { stat = stat, values = { new LootedItemStatValue { applyType = StatApplyType.ADD, value = add } } };
+    }
+
+    /// <summary>
+    /// Damage 10 from the start, health 50 from strength 2, damage +2 a strength level from 1,
+    /// speed +1 from an activated perk and health +99 from one that is not.
+    /// </summary>
+    static CharacterLootedItem Blaster()
+    {
+        var item = new CharacterLootedItem { rarity = ItemRarity.Tier0 };
+        item.itemBaseStats.Add(new ItemTierLevelingData { baseStat = Stat(UnitStatType.STAT_DAMAGE_NORMAL, 10f) });
+        item.itemBaseStats.Add(new ItemTierLevelingData { requiredStrength = 2, baseStat = Stat(UnitStatType.STAT_BASE_HEALTH, 50f) });
+        item.itemLevelingInfo.Add(new ItemStatLevelingData { stat = UnitStatType.STAT_DAMAGE_NORMAL, applyType = StatApplyType.ADD, startingStrength = 1, increasePerLevel = 2f });
+        item.availablePerks.Add(new ItemPerk { activated = true, bonusStats = { new ItemTierLevelingData { baseStat = Stat(UnitStatType.STAT_SPEED, 1f) } } });
+        item.availablePerks.Add(new ItemPerk { bonusStats = { new ItemTierLevelingData { baseStat = Stat(UnitStatType.STAT_BASE_HEALTH, 99f) } } });
+        return item;
+    }
+
+    [Fact]
+    public void StrengthUnlocksAndScalesTheTierStats()
+    {
+        var meta = TestData.Meta();
+        meta.globals.itemStrengthenLevels[ItemRarity.Tier0] = 3;
+        var item = Blaster();
+
+        item.CreateBaseStats(meta, null);
+        item.RefreshStats(meta.globals);
+        Assert.Equal(new[] { UnitStatType.STAT_DAMAGE_NORMAL, UnitStatType.STAT_SPEED }, item.stats.ConvertAll(s => s.stat));
+        Assert.Equal(10f, StatFunctions.GetItemStatValue(UnitStatType.STAT_DAMAGE_NORMAL, item));
+        Assert.Equal(1f, StatFunctions.GetItemStatValue(UnitStatType.STAT_SPEED, item));
+
+        for (int i = 0; i < 4; i++)
+            item.IncreaseStrengthLevel(meta.globals);
+        Assert.Equal(3, item.strengthLevel);
+        // Strength 3 adds one 2 for each level from 1: 10 + 2 + 2.
+        Assert.Equal(14f, StatFunctions.GetItemStatValue(UnitStatType.STAT_DAMAGE_NORMAL, item));
+        Assert.Equal(50f, StatFunctions.GetItemStatValue(UnitStatType.STAT_BASE_HEALTH, item));
+        Assert.Equal(10f, item.itemBaseStats[0].baseStat.value);
+
+        var scaled = new LootedItemStat { stat = UnitStatType.STAT_DAMAGE_NORMAL };
+        item.ScaleStat(scaled, meta.globals);
+        Assert.Equal(4f, scaled.value);
+    }
+
+    [Fact]
+    public void RarityMissingFromTheStrengthenLevelsCannotBeStrengthened()
+    {
+        var meta = TestData.Meta();
+        var item = Blaster();
+
+        item.IncreaseStrengthLevel(meta.globals);
+
+        Assert.Equal(0, item.strengthLevel);
+    }
+
+    [Fact]
+    public void CharacterItemRarityRisesUpToTheMaximum()
+    {
+        var meta = TestData.Meta();
+        meta.globals.maxItemRarity = ItemRarity.Tier1;
+        var item = Blaster();
+
+        item.IncreaseRarity(meta);
+        item.IncreaseRarity(meta);
+
+        Assert.Equal(ItemRarity.Tier1, item.rarity);
+        Assert.Equal(10f, StatFunctions.GetItemStatValue(UnitStatType.STAT_DAMAGE_NORMAL, item));
+    }
+}
