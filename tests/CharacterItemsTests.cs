@@ -3,11 +3,6 @@ using Xunit;
 
 public class CharacterItemsTests
 {
-    static LootedItemStat Stat(UnitStatType stat, float add)
-    {
-        return new LootedItemStat { stat = stat, values = { new LootedItemStatValue { applyType = StatApplyType.ADD, value = add } } };
-    }
-
     /// <summary>
     /// Damage 10 from the start, health 50 from strength 2, damage +2 a strength level from 1,
     /// speed +1 from an activated perk and health +99 from one that is not.
@@ -15,11 +10,11 @@ public class CharacterItemsTests
     static CharacterLootedItem Blaster()
     {
         var item = new CharacterLootedItem { rarity = ItemRarity.Tier0 };
-        item.itemBaseStats.Add(new ItemTierLevelingData { baseStat = Stat(UnitStatType.STAT_DAMAGE_NORMAL, 10f) });
-        item.itemBaseStats.Add(new ItemTierLevelingData { requiredStrength = 2, baseStat = Stat(UnitStatType.STAT_BASE_HEALTH, 50f) });
+        item.itemBaseStats.Add(new ItemTierLevelingData { baseStat = TestData.Stat(UnitStatType.STAT_DAMAGE_NORMAL, (StatApplyType.ADD, 10f)) });
+        item.itemBaseStats.Add(new ItemTierLevelingData { requiredStrength = 2, baseStat = TestData.Stat(UnitStatType.STAT_BASE_HEALTH, (StatApplyType.ADD, 50f)) });
         item.itemLevelingInfo.Add(new ItemStatLevelingData { stat = UnitStatType.STAT_DAMAGE_NORMAL, applyType = StatApplyType.ADD, startingStrength = 1, increasePerLevel = 2f });
-        item.availablePerks.Add(new ItemPerk { activated = true, bonusStats = { new ItemTierLevelingData { baseStat = Stat(UnitStatType.STAT_SPEED, 1f) } } });
-        item.availablePerks.Add(new ItemPerk { bonusStats = { new ItemTierLevelingData { baseStat = Stat(UnitStatType.STAT_BASE_HEALTH, 99f) } } });
+        item.availablePerks.Add(new ItemPerk { activated = true, bonusStats = { new ItemTierLevelingData { baseStat = TestData.Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 1f)) } } });
+        item.availablePerks.Add(new ItemPerk { bonusStats = { new ItemTierLevelingData { baseStat = TestData.Stat(UnitStatType.STAT_BASE_HEALTH, (StatApplyType.ADD, 99f)) } } });
         return item;
     }
 

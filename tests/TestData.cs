@@ -55,6 +55,14 @@ static class TestData
         return meta;
     }
 
+    public static LootedItemStat Stat(UnitStatType stat, params (StatApplyType type, float value)[] values)
+    {
+        var result = new LootedItemStat { stat = stat };
+        foreach (var v in values)
+            result.values.Add(new LootedItemStatValue { applyType = v.type, value = v.value });
+        return result;
+    }
+
     public static ItemInfo Currency(CurrencyType type, int amount)
     {
         return new ItemInfo { itemType = ItemType.Currency, currencyType = type, currencyAmount = amount };

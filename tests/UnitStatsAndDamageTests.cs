@@ -6,14 +6,6 @@ using Xunit;
 
 public class UnitStatsAndDamageTests
 {
-    static LootedItemStat Stat(UnitStatType stat, params (StatApplyType type, float value)[] values)
-    {
-        var result = new LootedItemStat { stat = stat };
-        foreach (var v in values)
-            result.values.Add(new LootedItemStatValue { applyType = v.type, value = v.value });
-        return result;
-    }
-
     static DataDrivenAbility Ability(int id, DataDrivenAbilityBehavior behaviors, float damage)
     {
         var modifier = new DataDrivenAbilityModifier();
@@ -35,8 +27,8 @@ public class UnitStatsAndDamageTests
         unit.abilities.AddRange(new[] { 1, 2, 3 });
         var account = PlayerData.GenerateDefaultAccount();
         var item = new LootedItem { id = Guid.NewGuid() };
-        item.stats.Add(Stat(UnitStatType.STAT_DAMAGE_NORMAL, (StatApplyType.ADD, 5f)));
-        item.stats.Add(Stat(UnitStatType.STAT_DAMAGE_NORMAL, (StatApplyType.ADD, 50f)));
+        item.stats.Add(TestData.Stat(UnitStatType.STAT_DAMAGE_NORMAL, (StatApplyType.ADD, 5f)));
+        item.stats.Add(TestData.Stat(UnitStatType.STAT_DAMAGE_NORMAL, (StatApplyType.ADD, 50f)));
         account.inventory[item.id] = item;
         var playerUnit = new PlayerUnitData { unitId = TestData.UnitId, items = { item.id, Guid.NewGuid() } };
 
@@ -61,10 +53,10 @@ public class UnitStatsAndDamageTests
         var meta = TestData.Meta();
         meta.globals.globalBaseMoveSpeed = 5f;
         var boots = new LootedItem();
-        boots.stats.Add(Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 2f), (StatApplyType.PERCENTAGE, 0.5f)));
+        boots.stats.Add(TestData.Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 2f), (StatApplyType.PERCENTAGE, 0.5f)));
         var belt = new LootedItem();
-        belt.stats.Add(Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 4f)));
-        belt.stats.Add(Stat(UnitStatType.STAT_BASE_HEALTH, (StatApplyType.PERCENTAGE, 0.25f)));
+        belt.stats.Add(TestData.Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 4f)));
+        belt.stats.Add(TestData.Stat(UnitStatType.STAT_BASE_HEALTH, (StatApplyType.PERCENTAGE, 0.25f)));
         var items = new List<LootedItem> { boots, belt };
 
         // (2 + 4) x 1.5, then base move speed 5 and the unit's own 3.
@@ -86,7 +78,7 @@ public class UnitStatsAndDamageTests
     [Fact]
     public void StatValuesCountAddsAndPercentagesOnly()
     {
-        var stat = Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 10f), (StatApplyType.ADD, 5f), (StatApplyType.PERCENTAGE, 0.2f), (StatApplyType.CONSTANT, 100f));
+        var stat = TestData.Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 10f), (StatApplyType.ADD, 5f), (StatApplyType.PERCENTAGE, 0.2f), (StatApplyType.CONSTANT, 100f));
         var modifier = new DataDrivenAbilityModifier();
         foreach (var (type, value) in new[] { (StatApplyType.CONSTANT, 10f), (StatApplyType.CONSTANT, 5f), (StatApplyType.PERCENTAGE, 0.2f), (StatApplyType.PERCENTAGE, 0.1f), (StatApplyType.ADD, 100f) })
             modifier.properties.Add(new DataDrivenAbilityModifierProperty { type = UnitStatType.STAT_SPEED, applyType = type, value = value });
@@ -97,7 +89,7 @@ public class UnitStatsAndDamageTests
         Assert.Equal(18f, stat.value, 3);
         Assert.Equal(15f, stat.addValue);
         Assert.Equal(0.2f, stat.multValue);
-        Assert.Equal(15f, StatFunctions.GetItemStatValue(UnitStatType.STAT_SPEED, new LootedItem { stats = { Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 15f)), stat } }));
+        Assert.Equal(15f, StatFunctions.GetItemStatValue(UnitStatType.STAT_SPEED, new LootedItem { stats = { TestData.Stat(UnitStatType.STAT_SPEED, (StatApplyType.ADD, 15f)), stat } }));
         Assert.Equal(0f, StatFunctions.GetItemStatValue(UnitStatType.STAT_DAMAGE_NORMAL, new LootedItem { stats = { stat } }));
         // Modifier constants scale by the modifier's own percentages: 15 + 15 x 0.3.
         Assert.Equal(19.5f, StatFunctions.GetAbilityModifierStatValue(UnitStatType.STAT_SPEED, modifier), 3);
