@@ -66,9 +66,9 @@ namespace TorlaNex.RocketBoy.Contracts
 
                 if (tierData != null)
                 {
-                    // Add Base Stats
+                    // Add Base Stats, once the tier entry is unlocked
                     var tierStat = tierData.baseStat;
-                    if (tierStat != null)
+                    if (tierStat != null && strengthLevel >= tierData.requiredStrength)
                     {
                         targetStat.values.AddRange(tierStat.values);
                     }
@@ -88,7 +88,7 @@ namespace TorlaNex.RocketBoy.Contracts
                         for (int k = 0; k < perk.bonusStats.Count; k++)
                         {
                             var bStat = perk.bonusStats[k];
-                            if (bStat.baseStat.stat == targetStat.stat)
+                            if (bStat.baseStat.stat == targetStat.stat && strengthLevel >= bStat.requiredStrength)
                             {
                                 targetStat.values.AddRange(bStat.baseStat.values);
                             }

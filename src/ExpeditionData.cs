@@ -200,7 +200,7 @@ namespace TorlaNex.RocketBoy.Contracts
 
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return xpMultiplier.GetHashCode() ^ currencyMultiplier.GetHashCode() ^ additionalLootCount;
         }
     }
 

@@ -26,7 +26,8 @@ namespace TorlaNex.RocketBoy.Contracts
         public bool activated { get; set; }
 
         /// <summary>
-        /// The requiredStrength of each entry gates whether its stat row is created.
+        /// The requiredStrength of each entry gates whether its stat row is created and its values
+        /// are added.
         /// </summary>
         [ProtoMember(4)]
         public List<ItemTierLevelingData> bonusStats { get; set; }

@@ -203,8 +203,9 @@ namespace TorlaNex.RocketBoy.Contracts
 			{
 				if (kvp.Value > 0)
 				{
-					var limit = 1000000;
-					globals.currencyLimits.TryGetValue(kvp.Key, out limit);
+					int limit;
+					if (!globals.currencyLimits.TryGetValue(kvp.Key, out limit))
+						limit = 1000000;
 					var currentValue = GetCurrency(kvp.Key);
 					var currentValueStart = currentValue;
 					if (currentValue >= limit)

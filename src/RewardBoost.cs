@@ -32,12 +32,11 @@ namespace TorlaNex.RocketBoy.Contracts
         }
 
         /// <summary>
-        /// Uses the base hash, which does not follow the value equality in Equals, so boosts that
-        /// are equal can still hash differently.
+        /// Built from the same three fields as Equals, so boosts that are equal hash alike.
         /// </summary>
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return xpMultiplier.GetHashCode() ^ softCurrencyMultiplier.GetHashCode() ^ durationInHours;
         }
     }
 }

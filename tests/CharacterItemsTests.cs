@@ -45,6 +45,29 @@ public class CharacterItemsTests
     }
 
     [Fact]
+    public void BonusesAboveTheStrengthLevelAddNothingToARowThatExists()
+    {
+        var meta = TestData.Meta();
+        meta.globals.itemStrengthenLevels[ItemRarity.Tier0] = 2;
+        var item = Blaster();
+        // Leveling data makes the health row from strength 0, before its tier 50 unlocks at 2.
+        item.itemLevelingInfo.Add(new ItemStatLevelingData { stat = UnitStatType.STAT_BASE_HEALTH, applyType = StatApplyType.ADD, increasePerLevel = 1f });
+        // The activated perk's damage +5 unlocks at 2; the damage row is there from the tier data.
+        item.availablePerks[0].bonusStats.Add(new ItemTierLevelingData { requiredStrength = 2, baseStat = TestData.Stat(UnitStatType.STAT_DAMAGE_NORMAL, (StatApplyType.ADD, 5f)) });
+
+        item.CreateBaseStats(meta, null);
+        item.RefreshStats(meta.globals);
+        Assert.Equal(10f, StatFunctions.GetItemStatValue(UnitStatType.STAT_DAMAGE_NORMAL, item));
+        Assert.Equal(0f, StatFunctions.GetItemStatValue(UnitStatType.STAT_BASE_HEALTH, item));
+
+        item.IncreaseStrengthLevel(meta.globals);
+        item.IncreaseStrengthLevel(meta.globals);
+        // 10 + 2 from strength 1 + the perk's 5, and 50 + 1 for each of two levels.
+        Assert.Equal(17f, StatFunctions.GetItemStatValue(UnitStatType.STAT_DAMAGE_NORMAL, item));
+        Assert.Equal(52f, StatFunctions.GetItemStatValue(UnitStatType.STAT_BASE_HEALTH, item));
+    }
+
+    [Fact]
     public void RarityMissingFromTheStrengthenLevelsCannotBeStrengthened()
     {
         var meta = TestData.Meta();

@@ -77,6 +77,18 @@ public class PlayerAccountTests
     }
 
     [Fact]
+    public void RegenerationWithNoLimitEntryIsNotStopped()
+    {
+        var globals = TicketRegen(100);
+        globals.currencyLimits.Clear();
+        var account = PlayerData.GenerateDefaultAccount();
+        account.lastCurrencyRegenTimes[CurrencyType.MissionTicket] = Now;
+
+        Assert.True(account.RegenerationTick(globals, Now.AddSeconds(120)));
+        Assert.Equal(2, account.GetCurrency(CurrencyType.MissionTicket));
+    }
+
+    [Fact]
     public void RegenerationStopsAtTheLimitAndCountsFromThere()
     {
         var globals = TicketRegen(3);
