@@ -4,7 +4,7 @@ namespace TorlaNex.RocketBoy.Contracts
 {
     /// <summary>
     /// Items step through the tiers in order, and each tier maps onto its CurrencyType
-    /// RarityPieceTier piece as 5 + rarity.
+    /// RarityPieceTier piece as RarityPieceTier0 + rarity.
     /// </summary>
     [ProtoContract]
     public enum ItemRarity

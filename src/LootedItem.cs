@@ -191,12 +191,11 @@ namespace TorlaNex.RocketBoy.Contracts
 		}
 
         /// <summary>
-        /// Upgrade currency follows rarity: the CurrencyType whose value is 5 plus the rarity
-        /// value.
+        /// Upgrade currency follows rarity: RarityPieceTier0 plus the rarity value.
         /// </summary>
         public CurrencyType RequiredUpgradeCurrency()
         {
-            return (CurrencyType)(5 + (int)rarity);
+            return (CurrencyType)((int)CurrencyType.RarityPieceTier0 + (int)rarity);
         }
 
         public override string ToString()
