@@ -57,9 +57,9 @@ namespace TorlaNex.RocketBoy.Contracts
         {
             float dividedConstant = 1000f;
             int calcedPercent = (int)Math.Round(percentage * dividedConstant, MidpointRounding.AwayFromZero);
-            int calcedParamPercent = (int)Math.Round((1f / (float)parameters.Count) * dividedConstant, MidpointRounding.AwayFromZero);
+            int calcedParamPercent = (int)Math.Round((1f / parameters.Count) * dividedConstant, MidpointRounding.AwayFromZero);
             // This rounds to the nearest step, so the result can be above or below calcedPercent.
-            int paramToUse = (int)Math.Round((float)calcedPercent / (float)calcedParamPercent, MidpointRounding.AwayFromZero) * calcedParamPercent;
+            int paramToUse = (int)Math.Round((float)calcedPercent / calcedParamPercent, MidpointRounding.AwayFromZero) * calcedParamPercent;
 
             ExpeditionParameter expeditionParam1 = null;
             ExpeditionParameter expeditionParam2 = null;
@@ -71,13 +71,13 @@ namespace TorlaNex.RocketBoy.Contracts
             {
                 expeditionParam1 = GetParameterForPercentage(paramToUse / dividedConstant);
                 expeditionParam2 = GetParameterForPercentage((paramToUse - calcedParamPercent) / dividedConstant);
-                blend = (float)(calcedPercent - (paramToUse - calcedParamPercent)) / (float)(paramToUse - (paramToUse - calcedParamPercent));
+                blend = (float)(calcedPercent - (paramToUse - calcedParamPercent)) / (paramToUse - (paramToUse - calcedParamPercent));
             }
             else
             {
                 expeditionParam1 = GetParameterForPercentage((paramToUse + calcedParamPercent) / dividedConstant);
                 expeditionParam2 = GetParameterForPercentage(paramToUse / dividedConstant);
-                blend = (float)(calcedPercent - (paramToUse)) / (float)(paramToUse + calcedParamPercent - paramToUse);
+                blend = (float)(calcedPercent - (paramToUse)) / (paramToUse + calcedParamPercent - paramToUse);
             }
 
             // Takes the union of the rarity keys from both parameters. A key missing from one side

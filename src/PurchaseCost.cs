@@ -22,7 +22,7 @@ namespace TorlaNex.RocketBoy.Contracts
 		public int GetAmount()
 		{
 			// Rounds up, e.g. amount 99 with discount 0.25 gives 74.25, charged as 75.
-			return (int)Math.Ceiling ((double)(amount - (amount * discountAmount)));
+			return (int)Math.Ceiling (amount - (amount * discountAmount));
 		}
     }
 }
