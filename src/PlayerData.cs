@@ -270,13 +270,12 @@ namespace TorlaNex.RocketBoy.Contracts
 		/// </summary>
 		public static PlayerData GenerateDefaultAccount()
 		{
-			var playerdata = new PlayerData
+			return new PlayerData
 			{
 				lastModified = DateTime.UtcNow,
 				version = 1ul,
 				selectedUnit = 17
 			};
-			return playerdata;
 		}
 
 		public bool IsAchievementComplete(AchievementData achievement)

@@ -34,9 +34,7 @@ namespace TorlaNex.RocketBoy.Contracts
         {
             Int32 startXP = GetXPForLevel(startLevel, globals);
             Int32 endXP = GetXPForLevel(endLevel, globals);
-            Int32 xpToReachLevel = endXP - startXP;
-
-            return xpToReachLevel;
+            return endXP - startXP;
         }
 
         public static Int32 GetXPForLevel(Int32 level, GameDataGlobals globals)
@@ -70,27 +68,23 @@ namespace TorlaNex.RocketBoy.Contracts
         /// </summary>
         public static Int32 GetSellPrice(LootedItem item, GameDataGlobals globals)
         {
-            Single itemSellValue = ((Single)item.stats.Count) * globals.itemSellPropertyScaler;
-            Single itemSellLevel = ((Single)item.level) * globals.itemSellLevelScaler;
+            Single itemSellValue = item.stats.Count * globals.itemSellPropertyScaler;
+            Single itemSellLevel = item.level * globals.itemSellLevelScaler;
             // Fixed at 1, so strength plays no part in the price.
             Single itemSellStrength = 1.0f;
             Single itemSellRarity = globals.itemSellRarityMod[item.rarity];
 
-            Int32 sellValue = (Int32)Math.Round(itemSellValue * itemSellStrength * itemSellLevel * itemSellRarity);
-
-            return sellValue;
+            return (Int32)Math.Round(itemSellValue * itemSellStrength * itemSellLevel * itemSellRarity);
         }
 
         public static Int32 GetBuyPrice(LootedItem item, GameDataGlobals globals)
         {
-            Single itemBuyValue = ((Single)item.stats.Count) * globals.itemBuyPropertyScaler;
-            Single itemBuyLevel = ((Single)item.level) * globals.itemBuyLevelScaler;
+            Single itemBuyValue = item.stats.Count * globals.itemBuyPropertyScaler;
+            Single itemBuyLevel = item.level * globals.itemBuyLevelScaler;
             Single itemBuyStrength = 1.0f;
             Single itemBuyRarity = globals.itemBuyRarityMod[item.rarity];
 
-            Int32 buyValue = (Int32)Math.Round(itemBuyValue * itemBuyStrength * itemBuyLevel * itemBuyRarity);
-
-            return buyValue;
+            return (Int32)Math.Round(itemBuyValue * itemBuyStrength * itemBuyLevel * itemBuyRarity);
         }
 
         /// <summary>
@@ -241,8 +235,7 @@ namespace TorlaNex.RocketBoy.Contracts
                 // Only concerned about unit skills that are automatically applied
                 if ((ability.behaviors & AbilitySystem.DataDrivenAbilityBehavior.BEHAVIOR_AURA) != 0)
                 {
-                    float val = GetAbilityStatValue(stat, ability);
-                    bonus += val;
+                    bonus += GetAbilityStatValue(stat, ability);
                 }
             }
 
@@ -345,10 +338,8 @@ namespace TorlaNex.RocketBoy.Contracts
             if (perks == null)
                 return input;
 
-            float ret = input;
-
             // Immediately add to value calculation, multiple by the number of times per perk slot the perk is slotted
-            float valueVal = 0;
+            float constantVal = 0;
             // Increase percentage calculation, multiply by the number of times per perk slot the perk is slotted
             float percentageVal = 0;
 
@@ -361,7 +352,7 @@ namespace TorlaNex.RocketBoy.Contracts
                     if (slotAndAmount.Key == abilityPerk.slot && abilityPerk.type == type)
                     {
                         if (abilityPerk.applyType == StatApplyType.CONSTANT)
-                            valueVal += abilityPerk.value * slotAndAmount.Value;
+                            constantVal += abilityPerk.value * slotAndAmount.Value;
                         else if (abilityPerk.applyType == StatApplyType.PERCENTAGE)
                             percentageVal += abilityPerk.value * slotAndAmount.Value;
                     }
@@ -370,7 +361,7 @@ namespace TorlaNex.RocketBoy.Contracts
 
             // Constant bonuses are added before the percentage is applied. Example: input 10,
             // constant 2 twice, 0.5 once gives 10 + 4 + 14 * 0.5 = 21.
-            return ret + valueVal + ((ret + valueVal) * percentageVal);
+            return input + constantVal + ((input + constantVal) * percentageVal);
         }
     }
 }

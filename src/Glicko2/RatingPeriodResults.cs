@@ -15,13 +15,11 @@ namespace Glicko2
         }
         public void AddResult(Rating winner, Rating loser)
         {
-            var result = new Result(winner, loser, false);
-            _results.Add(result);
+            _results.Add(new Result(winner, loser, false));
         }
         public void AddDraw(Rating player1, Rating player2)
         {
-            var result = new Result(player1, player2, true);
-            _results.Add(result);
+            _results.Add(new Result(player1, player2, true));
         }
         public System.Collections.Generic.IList<Result> GetResults(Rating player)
         {
