@@ -183,17 +183,17 @@ namespace TorlaNex.RocketBoy.Contracts
                 var tData = itemBaseStats[j];
                 if (strengthLevel >= tData.requiredStrength)
                 {
-                    bool foundTier = false;
+                    bool foundStat = false;
                     for (int k = 0; k < stats.Count; k++)
                     {
                         if (stats[k].stat == tData.baseStat.stat)
                         {
-                            foundTier = true;
+                            foundStat = true;
                             break;
                         }
                     }
 
-                    if (!foundTier)
+                    if (!foundStat)
                     {
                         // Copied so later edits to the item's stat do not change the shared tier
                         // data.
@@ -204,24 +204,24 @@ namespace TorlaNex.RocketBoy.Contracts
 
             for (int j = 0; j < itemLevelingInfo.Count; j++)
             {
-                var tData = itemLevelingInfo[j];
-                if (strengthLevel >= tData.startingStrength)
+                var levelData = itemLevelingInfo[j];
+                if (strengthLevel >= levelData.startingStrength)
                 {
-                    bool foundTier = false;
+                    bool foundStat = false;
                     for (int k = 0; k < stats.Count; k++)
                     {
-                        if (stats[k].stat == tData.stat)
+                        if (stats[k].stat == levelData.stat)
                         {
-                            foundTier = true;
+                            foundStat = true;
                             break;
                         }
                     }
 
-                    if (!foundTier)
+                    if (!foundStat)
                     {
                         stats.Add(new LootedItemStat()
                         {
-                            stat = tData.stat
+                            stat = levelData.stat
                         });
                     }
                 }
@@ -238,17 +238,17 @@ namespace TorlaNex.RocketBoy.Contracts
                         var bStat = perk.bonusStats[k];
                         if (strengthLevel >= bStat.requiredStrength)
                         {
-                            bool foundTier = false;
+                            bool foundStat = false;
                             for (int l = 0; l < stats.Count; l++)
                             {
                                 if (stats[l].stat == bStat.baseStat.stat)
                                 {
-                                    foundTier = true;
+                                    foundStat = true;
                                     break;
                                 }
                             }
 
-                            if (!foundTier)
+                            if (!foundStat)
                             {
                                 stats.Add(TypeModelSerializer.Copy(bStat.baseStat));
                             }

@@ -36,8 +36,8 @@ namespace TorlaNex.RocketBoy.Contracts
         /// </summary>
         public override bool Equals(object obj)
         {
-            CurrencyConversionData castobj = obj as CurrencyConversionData;
-            return (castobj != null && castobj.from == this.from && castobj.to == this.to);
+            CurrencyConversionData other = obj as CurrencyConversionData;
+            return (other != null && other.from == this.from && other.to == this.to);
         }
 
         public override int GetHashCode()

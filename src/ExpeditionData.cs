@@ -194,8 +194,8 @@ namespace TorlaNex.RocketBoy.Contracts
 
         public override bool Equals(object obj)
         {
-            var obj2 = obj as MissionSettingsData;
-            return obj2 != null ? obj2.xpMultiplier == this.xpMultiplier && obj2.currencyMultiplier == this.currencyMultiplier && obj2.additionalLootCount == this.additionalLootCount : false;
+            var other = obj as MissionSettingsData;
+            return other != null ? other.xpMultiplier == this.xpMultiplier && other.currencyMultiplier == this.currencyMultiplier && other.additionalLootCount == this.additionalLootCount : false;
         }
 
         public override int GetHashCode()

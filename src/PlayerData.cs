@@ -92,13 +92,13 @@ namespace TorlaNex.RocketBoy.Contracts
 		public PlayerData()
 		{
 			// Explicit comparers on these enum keys hash through the int value.
-			var coEqualityComparer = Comparers.Create<CurrencyType>((x, y) => x == y, x => (int)x);
-			var tpiEqualityComparer = Comparers.Create<ThirdPartyIdentifiers>((x, y) => x == y, x => (int)x);
+			var currencyComparer = Comparers.Create<CurrencyType>((x, y) => x == y, x => (int)x);
+			var thirdPartyIdComparer = Comparers.Create<ThirdPartyIdentifiers>((x, y) => x == y, x => (int)x);
 			inventory = new Dictionary<Guid, LootedItem>();
 			units = new Dictionary<int, PlayerUnitData>();
 			devices = new List<string>();
-			thirdPartyIdentifiers = new Dictionary<ThirdPartyIdentifiers, string>(tpiEqualityComparer);
-			currency = new Dictionary<CurrencyType, int>(coEqualityComparer);
+			thirdPartyIdentifiers = new Dictionary<ThirdPartyIdentifiers, string>(thirdPartyIdComparer);
+			currency = new Dictionary<CurrencyType, int>(currencyComparer);
 			completedFunnels = new List<FunnelEvent>();
 			timedUnlockItems = new List<TimedPurchasableItem>();
 			friendsList = new List<FriendData>();
@@ -116,7 +116,7 @@ namespace TorlaNex.RocketBoy.Contracts
 			unreadMessages = new List<UnreadPlayerMessage>();
 			stats = new PlayerStats();
 			dailyRewardChain = new List<DateTime>();
-			lastCurrencyRegenTimes = new Dictionary<CurrencyType, DateTime>(coEqualityComparer);
+			lastCurrencyRegenTimes = new Dictionary<CurrencyType, DateTime>(currencyComparer);
 			dailyRedemptionTimes = new Dictionary<string, DateTime>();
 		}
 
@@ -165,7 +165,7 @@ namespace TorlaNex.RocketBoy.Contracts
 		/// </summary>
 		public int CheckTimedUnlocks(DateTime utcNow)
 		{
-			var timedsRemoved = timedUnlockItems.Count;
+			var timedCountBefore = timedUnlockItems.Count;
 			// The loop walks backwards so that RemoveAt does not shift items that have not been
 			// checked yet.
 			for (var i = timedUnlockItems.Count - 1; i >= 0; i--)
@@ -188,7 +188,7 @@ namespace TorlaNex.RocketBoy.Contracts
 			for (var i = 0; i < pooled.Count; i++)
 				medallions.Remove(pooled[i]);
 			pooled.ReturnToPool(false);
-			return timedsRemoved - timedUnlockItems.Count;
+			return timedCountBefore - timedUnlockItems.Count;
 		}
 
 		/// <summary>

@@ -120,9 +120,9 @@ namespace TorlaNex.RocketBoy.Contracts
         {
             if (unitId > -1)
             {
-                float count = 0f;
-                this.unitPlayDuration.TryGetValue(unitId, out count);
-                return count;
+                float duration = 0f;
+                this.unitPlayDuration.TryGetValue(unitId, out duration);
+                return duration;
             }
             else
             {

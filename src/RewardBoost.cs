@@ -27,8 +27,8 @@ namespace TorlaNex.RocketBoy.Contracts
         /// </summary>
         public override bool Equals(object obj)
         {
-            var d = obj as RewardBoost;
-            return d != null ? d.xpMultiplier == this.xpMultiplier && d.softCurrencyMultiplier == this.softCurrencyMultiplier && d.durationInHours == this.durationInHours : base.Equals(obj);
+            var other = obj as RewardBoost;
+            return other != null ? other.xpMultiplier == this.xpMultiplier && other.softCurrencyMultiplier == this.softCurrencyMultiplier && other.durationInHours == this.durationInHours : base.Equals(obj);
         }
 
         /// <summary>

@@ -24,11 +24,11 @@ namespace Glicko2
         public System.Collections.Generic.IList<Result> GetResults(Rating player)
         {
             var playerResults = new System.Collections.Generic.List<Result>();
-            foreach (var rating in _results)
+            foreach (var result in _results)
             {
-                if (rating.Participated(player))
+                if (result.Participated(player))
                 {
-                    playerResults.Add(rating);
+                    playerResults.Add(result);
                 }
             }
             return playerResults;
